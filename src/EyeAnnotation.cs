@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Xml.XPath;
 using DG.Tweening;
 using RFUniverse;
 using UnityEngine;

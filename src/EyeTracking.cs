@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Xml.XPath;
 using UnityEngine.Experimental.Rendering.Universal;
 using UnityEngine.Rendering.Universal;
 using UniDebug = UnityEngine.Debug;
