@@ -41,17 +41,17 @@ public class EyeTracking : UnityEngine.MonoBehaviour
     /// Per-renderer cache, so the reflection lookup runs once per renderer; a null entry means the
     /// feature list could not be read.
     /// </summary>
-    private Dictionary<ScriptableRenderer, Dictionary<string, ScriptableRendererFeature>> s_renderFeatures = new();
+    private Dictionary<ScriptableRenderer, Dictionary<string, ScriptableRendererFeature>> featureCache = new();
     public ScriptableRendererFeature GetRendererFeature(ScriptableRenderer renderer, string name)
     {
         Dictionary<string, ScriptableRendererFeature> nameToFeature;
-        if (!s_renderFeatures.TryGetValue(renderer, out nameToFeature))
+        if (!featureCache.TryGetValue(renderer, out nameToFeature))
         {
             // The feature list is a non-public property, read by reflection.
             var rendererFeatures = renderer.GetType().GetProperty("rendererFeatures", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(renderer) as List<ScriptableRendererFeature>;
             if (rendererFeatures == null)
             {
-                s_renderFeatures[renderer] = null;
+                featureCache[renderer] = null;
                 return null;
             }
 
@@ -62,7 +62,7 @@ public class EyeTracking : UnityEngine.MonoBehaviour
                 // Features with duplicate names collapse to the last one in the list.
                 nameToFeature[feature.name] = feature;
             }
-            s_renderFeatures[renderer] = nameToFeature;
+            featureCache[renderer] = nameToFeature;
         }
 
         if (nameToFeature == null)
