@@ -79,12 +79,10 @@ public class EyeTracking : UnityEngine.MonoBehaviour
             case 0:
                 // One unit ahead of the camera along the direction, so only the direction matters,
                 // not its distance.
-                var screenPos = cam.WorldToScreenPoint(cam.transform.position + dir.forward);
-                feature.settings.overrideMaterial.SetVector("_ScreenPoint", screenPos);
+                feature.settings.overrideMaterial.SetVector("_ScreenPoint", cam.WorldToScreenPoint(cam.transform.position + dir.forward));
                 break;
             case 1:
-                var screenPos2 = cam.WorldToScreenPoint(pos.position);
-                feature.settings.overrideMaterial.SetVector("_ScreenPoint", screenPos2);
+                feature.settings.overrideMaterial.SetVector("_ScreenPoint", cam.WorldToScreenPoint(pos.position));
                 break;
             case 2:
                 // Mouse position is already in screen pixels, with z always zero.
